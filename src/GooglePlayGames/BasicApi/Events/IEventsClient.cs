@@ -1,0 +1,15 @@
+using System;
+using System.Collections.Generic;
+
+namespace GooglePlayGames.BasicApi.Events
+{
+	public interface IEventsClient
+	{
+		void FetchAllEvents(DataSource source, Action<ResponseStatus, List<IEvent>> callback);
+		void FetchEvent(DataSource source, string eventId, Action<ResponseStatus, IEvent> callback);
+		/// <summary>
+		/// Steps are unsigned, so an event count can only be increased.
+		/// </summary>
+		void IncrementEvent(string eventId, uint stepsToIncrement);
+	}
+}
