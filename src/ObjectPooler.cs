@@ -1,6 +1,8 @@
 using UnityEngine;
 using System.Collections.Generic;
 
+public enum Couleur {Red, Blue, Green, Purple};
+
 public class ObjectPooler : MonoBehaviour {
 
     public static ObjectPooler Instance;
