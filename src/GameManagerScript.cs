@@ -222,8 +222,7 @@ public class GameManagerScript : MonoBehaviour {
             yield return null;
         }
         yield return new WaitForSeconds(0.1f);
-        // This sets volume to 1 even when the loaded preference has sound off.
-        AudioListener.volume = 1;
+        AudioListener.volume = sounds ? 1 : 0;
         ecranTitre.SetActive(false);
     }
 
@@ -379,6 +378,7 @@ public class GameManagerScript : MonoBehaviour {
         maxDistanceReached = BayatGames.SaveGameFree.SaveGame.Load<int>("distance max");
         maxSpeed = BayatGames.SaveGameFree.SaveGame.Load<float>("speed max");
         maxKill = BayatGames.SaveGameFree.SaveGame.Load<int>("kill max");
+        canonParametreGUI.superPowerindex = BayatGames.SaveGameFree.SaveGame.Load<int>("superpower index");
         speedLimit = BayatGames.SaveGameFree.SaveGame.Load<int>("speed limit");
         // Fresh saves load 0 and are given a limit of 30; any stored limit below 20 is replaced
         // too.
