@@ -286,8 +286,8 @@ public class Scene
         shootingArea.GMS = gms;
         shootingArea.speed = 0.25f;
         shootingArea.powerBar = (RectTransform)Panel("Power Bar", shootingArea.transform, false).transform;
-        shootingArea.progressBar1 = Picture("Power Bar 1", shootingArea.powerBar);
-        shootingArea.progressBar2 = Picture("Power Bar 2", shootingArea.powerBar);
+        shootingArea.progressBar1 = Picture("Power Rest Bar", shootingArea.powerBar);
+        shootingArea.progressBar2 = Picture("Power Level Bar", shootingArea.powerBar);
         gms.shootingCursor = shootingArea;
 
         superPowerArea = gms.superPowerScript = UI("Super Power Area", hud).AddComponent<SuperPowerScript>();

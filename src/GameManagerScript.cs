@@ -308,6 +308,7 @@ public class GameManagerScript : MonoBehaviour {
         
         energyProgressionBar.fillAmount = energy / EnergyCostPerUse;
         boostThanksToAdWatchedText.text = boostedShootsThanksToAdWatechd.ToString();
+        goldText.text = gold.ToString();
     }
 
     void InitializeGame()

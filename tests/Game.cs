@@ -23,9 +23,11 @@ public sealed class Game : IDisposable
 
     public GameManagerScript gms => scene.game;
 
-    /// <summary>Loads the scene; the save may be set up before.</summary>
-    public Game Launch()
+    /// <summary>Loads the scene, Random seeded for a run that repeats; the save may be set up
+    /// before.</summary>
+    public Game Launch(int seed = 1)
     {
+        UnityEngine.Random.InitState(seed);
         scene = Scene.Load();
         host = new Host(scene, output);
         return this;

@@ -1,0 +1,104 @@
+using BayatGames.SaveGameFree;
+using UnityEngine;
+using Xunit;
+
+public class ShotTests
+{
+    const string Board = GPGSIds.leaderboard_high_score;
+
+    [Fact]
+    public void AShotReleasedAtTheTopIsASuperShotThatTheResultsScreenCountsAndRewards()
+    {
+        using Game game = new Game().Launch();
+        game.Run("wait 120", "press 500 400", "wait 30");
+
+        string held = game.Run("screen");
+        Assert.Contains("open: HUD, Power Bar, Ad Menu", held);
+        Assert.Contains("Power Rest Bar: 0.37\n  Power Level Bar: 0.13", held);
+        Assert.Contains("barrel at 45 degrees, muzzle on screen at (282.43, 182.43)", held);
+        Assert.Matches(@"dots: \d+ from \(1.06, -2.44\) to \(6.3\d, 2.8\d\)", held);
+
+        string results = game.Run("wait 30", "release", "wait 400", "screen");
+
+        int distance = game.gms.maxDistanceReached;
+        Assert.InRange(distance, 18, 26);
+        Assert.Equal(distance, Social.BestScore(Board));
+        Assert.Equal(distance, game.gms.gold);
+        Assert.Contains("Gold: " + distance, results);
+        Assert.Contains("Distance Quest: " + game.gms.finDeTirMenu.distance + "/100", results);
+        Assert.Contains("Shots Quest: 1/5", results);
+        Assert.Contains("Super Shot Quest: 0/2", results);
+        Assert.Equal(5, game.gms.throwingForce + game.gms.superShootMultiplicator + game.gms.energyLevel + game.gms.bounceResistance);
+        Assert.Equal(new[] { 1, 1 }, new[] { game.gms.DQMGUI.quest1Value, game.gms.DQMGUI.quest3Value });
+        Assert.Equal(distance, SaveGame.Load<int>("distance max"));
+        Assert.Equal(30, game.gms.speedLimit);
+        Assert.Contains("at (-1.5, -3.8) speed 0", results);
+    }
+
+    [Fact]
+    public void ASecondWeakerShotAddsToQuestOneAndLeavesTheRecord()
+    {
+        using Game game = new Game().Launch();
+        game.Run("wait 120", "press 500 400", "wait 50", "release", "wait 700");
+        int first = game.gms.finDeTirMenu.quest1Value;
+        int record = game.gms.maxDistanceReached;
+
+        string results = game.Run("press 500 400", "wait 20", "release", "wait 300", "screen");
+
+        int second = game.gms.finDeTirMenu.distance;
+        Assert.InRange(second, 1, record - 5);
+        Assert.Contains("Distance Quest: " + (first + second) + "/100", results);
+        Assert.Contains("Shots Quest: 2/5", results);
+        Assert.Equal(record, game.gms.maxDistanceReached);
+        Assert.Equal(record, Social.BestScore(Board));
+    }
+
+    [Fact]
+    public void APressOutsideTheAngleLimitsDropsTheAimAndFiresNothing()
+    {
+        using Game game = new Game().Launch();
+
+        string screen = game.Run("wait 120", "press 100 400", "wait 5", "release", "wait 60", "screen");
+
+        Assert.Contains("open: HUD, Ad Menu", screen);
+        Assert.Contains("dots: 0", screen);
+        Assert.False(game.gms.projectile.isBeingThrown);
+        Assert.Equal(0, game.gms.DQMGUI.quest1Value);
+    }
+
+    [Fact]
+    public void AShotPastTheSpeedLimitRaisesItWhileTheGroundKeepsUnderTheProjectile()
+    {
+        using Game game = new Game();
+        SaveGame.Save("throwing force level", 10);
+        game.Launch();
+
+        string rising = game.Run("wait 120", "press 500 400", "wait 60", "release", "wait 40", "screen");
+        Assert.Contains("New Record: New record !", rising);
+        Assert.Matches(@"camera at \(\d\d", rising);
+
+        string apex = game.Run("wait 70", "screen");
+        Assert.Matches(@"Height Text: \d\d", apex);
+        Assert.DoesNotContain("ground blocks at x 0, 50, 100", apex);
+
+        game.Run("wait 400");
+        Assert.Equal(180, game.gms.speedLimit);
+        Assert.InRange(game.gms.maxDistanceReached, 100, 400);
+    }
+
+    [Fact]
+    public void TheResultsScreenClosesByItsButtonOnlyOnceCountedElseByItselfThreeSecondsLater()
+    {
+        using Game game = new Game().Launch();
+        game.Run("wait 120", "press 500 400", "wait 40", "release", "wait 200");
+        Assert.Contains("open: HUD, Results", game.Run("screen"));
+        Assert.Contains("Close Results is not shown", game.Run("click Close Results"));
+
+        game.Run("wait 60", "click Close Results");
+        Assert.Contains("open: HUD, Ad Menu", game.Run("screen"));
+
+        game.Run("press 500 400", "wait 40", "release", "wait 260");
+        Assert.Contains("open: HUD, Results", game.Run("screen"));
+        Assert.Contains("open: HUD, Ad Menu", game.Run("wait 180", "screen"));
+    }
+}
