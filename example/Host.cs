@@ -124,7 +124,7 @@ public class Host
         s.AppendLine("projectile " + projectile.gameObject.name + " at " + At(projectile.transform.position) + " speed " + F(projectile.Speed)
             + " velocity " + At(projectile.GetComponent<Rigidbody>().velocity));
         s.AppendLine("camera at " + At(Camera.main.transform.position));
-        s.AppendLine("barrel at " + F(gms.canon.partToRotate.rotation.eulerAngles.z) + " degrees, muzzle on screen at " + At(Camera.main.WorldToScreenPoint(gms.canon.shootingPoint.position)));
+        s.AppendLine("cannon " + gms.canon.partToRotate.GetComponent<Renderer>().material.name + ", barrel at " + F(gms.canon.partToRotate.rotation.eulerAngles.z) + " degrees, muzzle on screen at " + At(Camera.main.WorldToScreenPoint(gms.canon.shootingPoint.position)));
         List<Transform> dots = Enumerable.Range(0, scene.dottedLine.transform.childCount).Select(scene.dottedLine.transform.GetChild).Where(d => d.gameObject.activeSelf).ToList();
         s.AppendLine("dots: " + dots.Count + (dots.Count > 0 ? " from " + At(dots[0].position) + " to " + At(dots[dots.Count - 1].position) : ""));
         s.AppendLine("gravity " + At(Physics.gravity) + ", volume " + F(AudioListener.volume) + ", leaderboard best " + Social.BestScore(GPGSIds.leaderboard_high_score));
@@ -140,6 +140,8 @@ public class Host
         GameManagerScript gms = scene.game;
         foreach (Transform pooled in Enumerable.Range(0, scene.pooler.transform.childCount).Select(scene.pooler.transform.GetChild))
             yield return pooled.gameObject;
+        foreach (GameObject displayer in gms.particleOnProjectileDisplayer)
+            yield return displayer;
         yield return gms.antiGravityParticle.gameObject;
         yield return gms.magnetParticle.gameObject;
         if (gms.confettiParticle.isPlaying)

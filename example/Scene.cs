@@ -364,8 +364,8 @@ public class Scene
 
         DailyQuestModuleGUI daily = gms.DQMGUI = settings.AddComponent<DailyQuestModuleGUI>();
         daily.GMS = gms;
-        daily.quest1ValueToReach = 5;
-        daily.quest2ValueToReach = 2;
+        daily.quest1ValueToReach = 3;
+        daily.quest2ValueToReach = 1;
         daily.quest3ValueToReach = 1;
         daily.quest1ProgressText = Label("Throws", t);
         daily.quest2ProgressText = Label("Kills", t);

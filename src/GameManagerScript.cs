@@ -617,6 +617,7 @@ public class GameManagerScript : MonoBehaviour {
             projectile.isBeingThrown = false;
             projectile.isThrown = false;
             projectile.isBeingStop = false;
+            upgradeButton.SetActive(true);
 
             projectile.transform.position = projectilePosition.position;
             projectile.GetComponent<ParticleSystem>().Play();
