@@ -164,21 +164,22 @@ public class Scene
 
     void BuildTerrain(GameManagerScript gms)
     {
-        gms.plateau = Make("Plateau", null, new Vector3(-20, -9.5f, 0));
-        Solid(gms.plateau, new Vector3(40, 10, 4));
+        // The plateau holds the ground up to the ground blocks' first places.
+        gms.plateau = Make("Plateau", null, new Vector3(-12.5f, -9.5f, 0));
+        Solid(gms.plateau, new Vector3(55, 10, 4));
 
         TerrainManager ground = new GameObject("Terrain Manager").AddComponent<TerrainManager>();
         ground.GMS = gms;
         ground.xPositionOffset = 0;
-        ground.plateauXStep = 50;
+        ground.plateauXStep = 15;
         TerrainManager.Block[] groundSlots = new TerrainManager.Block[3];
         for (int i = 0; i < 3; i++)
         {
-            BlockPlateauTerrainBehavior block = Block("Ground Block " + (i + 1), ground.transform, new Vector3(50 * i, 0, 0), false);
-            Solid(Make("Ground", block.transform, new Vector3(50 * i + 25, -9.5f, 0)), new Vector3(50, 10, 4));
+            BlockPlateauTerrainBehavior block = Block("Ground Block " + (i + 1), ground.transform, new Vector3(15 * (i + 1), 0, 0), false);
+            Solid(Make("Ground", block.transform, new Vector3(15 * (i + 1) + 7.5f, -9.5f, 0)), new Vector3(15, 10, 4));
             Monster("Monster", block.spawnPoint.transform, 5);
             Monster("Big Monster", block.spawnPoint.transform, 15);
-            groundSlots[i] = new TerrainManager.Block { block = block, index = i, indexMin = i };
+            groundSlots[i] = new TerrainManager.Block { block = block, index = i + 1, indexMin = i + 1 };
             groundBlocks.Add(block);
         }
         ground.block1 = groundSlots[0];
@@ -192,20 +193,20 @@ public class Scene
         AirTerrainManager air = new GameObject("Air Terrain Manager").AddComponent<AirTerrainManager>();
         air.GMS = gms;
         air.xPositionOffset = 0;
-        air.plateauXStep = 50;
+        air.plateauXStep = 15;
         air.yPositionOffset = -35;
         air.plateauYStep = 30;
         AirTerrainManager.Block[] airSlots = new AirTerrainManager.Block[9];
         for (int i = 0; i < 9; i++)
         {
             int column = i / 3, row = i % 3;
-            BlockPlateauTerrainBehavior block = Block("Air Block " + (i + 1), air.transform, new Vector3(50 * column, 30 * row, 0), true);
+            BlockPlateauTerrainBehavior block = Block("Air Block " + (i + 1), air.transform, new Vector3(15 * (column + 1), 30 * row, 0), true);
             GameObject bonus = Make("Speed Bonus", block.spawnPoint.transform, block.spawnPoint.transform.position, typeof(YMovementBetweenTwoPosition));
             bonus.tag = "Speed Bonus";
             BoxCollider trigger = bonus.AddComponent<BoxCollider>();
-            trigger.size = new Vector3(2, 2, 2);
+            trigger.size = new Vector3(3, 3, 3);
             trigger.isTrigger = true;
-            airSlots[i] = new AirTerrainManager.Block { block = block, indexX = column, indexMinX = column, indexY = row, indexMinY = row };
+            airSlots[i] = new AirTerrainManager.Block { block = block, indexX = column + 1, indexMinX = column + 1, indexY = row, indexMinY = row };
             airBlocks.Add(block);
         }
         air.block1 = airSlots[0];
@@ -235,7 +236,7 @@ public class Scene
         block.airBlock = airBlock;
         foreach (string variant in new[] { " A", " B" })
             Make(name + variant, block.transform, position, typeof(Renderer)).tag = "Terain_GroundBlock";
-        block.spawnPoint = Make(name + " Spawn Point", block.transform, position + (airBlock ? new Vector3(25, 4, 0) : new Vector3(20, -3.75f, 0)));
+        block.spawnPoint = Make(name + " Spawn Point", block.transform, position + (airBlock ? new Vector3(7.5f, 2, 0) : new Vector3(7.5f, -3.75f, 0)));
         return block;
     }
 

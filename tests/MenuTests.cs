@@ -30,7 +30,7 @@ public class MenuTests
     {
         using Game game = new Game().Launch(3);
         Assert.Contains("Claim is not interactable", game.Run("wait 120", "click Upgrade", "click Claim", "click Close Settings"));
-        game.Run("press 518 252", "wait 60", "release", "wait 600");
+        game.Run("press 500 290", "wait 60", "release", "wait 600");
         game.Run("press 500 400", "wait 30", "release", "wait 600", "press 500 400", "wait 30", "release", "wait 600");
         string met = game.Run("click Upgrade", "screen");
         Assert.Contains("Throws: 3/3\n  Kills: 1/1\n  Super Shots: 1/1", met);

@@ -11,7 +11,7 @@ public class ProgressTests
         using (Game first = new Game().Launch(3))
         {
             folder = first.saveFolder;
-            first.Run("wait 120", "press 518 252", "wait 60", "release", "wait 600");
+            first.Run("wait 120", "press 500 290", "wait 60", "release", "wait 600");
             first.Run("click Watch Ad", "click Sound", "click Upgrade", "click Super Power +", "click Close Settings");
             distance = first.gms.maxDistanceReached;
             first.gms.speedLimit = 50;
