@@ -116,7 +116,7 @@ namespace UnityEngine
 
         /// <summary>A folder that stays from one run to the next; a host or a test may point it
         /// elsewhere.</summary>
-        public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "CanonGame");
+        public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "CannonGame");
 
         public static string dataPath => AppContext.BaseDirectory;
 
