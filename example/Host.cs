@@ -125,7 +125,7 @@ public class Host
             + " velocity " + At(projectile.GetComponent<Rigidbody>().velocity));
         s.AppendLine("camera at " + At(Camera.main.transform.position));
         s.AppendLine("cannon " + gms.canon.partToRotate.GetComponent<Renderer>().material.name + ", barrel at " + F(gms.canon.partToRotate.rotation.eulerAngles.z) + " degrees, muzzle on screen at " + At(Camera.main.WorldToScreenPoint(gms.canon.shootingPoint.position)));
-        List<Transform> dots = Enumerable.Range(0, scene.dottedLine.transform.childCount).Select(scene.dottedLine.transform.GetChild).Where(d => d.gameObject.activeSelf).ToList();
+        List<Transform> dots = Children(scene.dottedLine.transform).Where(d => d.gameObject.activeSelf).ToList();
         s.AppendLine("dots: " + dots.Count + (dots.Count > 0 ? " from " + At(dots[0].position) + " to " + At(dots[dots.Count - 1].position) : ""));
         s.AppendLine("gravity " + At(Physics.gravity) + ", volume " + F(AudioListener.volume) + ", leaderboard best " + Social.BestScore(GPGSIds.leaderboard_high_score));
         s.AppendLine("ground blocks at x " + string.Join(", ", scene.groundBlocks.Select(b => F(b.transform.position.x))));
@@ -135,10 +135,12 @@ public class Host
         return s.ToString();
     }
 
+    static IEnumerable<Transform> Children(Transform parent) => Enumerable.Range(0, parent.childCount).Select(parent.GetChild);
+
     IEnumerable<GameObject> EffectsShown()
     {
         GameManagerScript gms = scene.game;
-        foreach (Transform pooled in Enumerable.Range(0, scene.pooler.transform.childCount).Select(scene.pooler.transform.GetChild))
+        foreach (Transform pooled in Children(scene.pooler.transform))
             yield return pooled.gameObject;
         foreach (GameObject displayer in gms.particleOnProjectileDisplayer)
             yield return displayer;
