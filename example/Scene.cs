@@ -295,6 +295,18 @@ public class Scene
         superPowerArea.GMS = gms;
     }
 
+    /// <summary>A reward panel that waits below the screen and comes up into it to its target, with
+    /// its two images and its text.</summary>
+    static GameObject RewardPanel(string name, Transform parent, out RectTransform target, out Image image1, out Text text, out Image image2)
+    {
+        GameObject panel = UI(name, parent, 640, -200);
+        target = (RectTransform)UI(name + " Target", parent).transform;
+        image1 = Picture(name + " Image 1", panel.transform);
+        text = Label(name + " Text", panel.transform);
+        image2 = Picture(name + " Image 2", panel.transform);
+        return panel;
+    }
+
     void BuildResults(GameManagerScript gms)
     {
         GameObject results = Panel("Results", null);
@@ -309,27 +321,10 @@ public class Scene
         menu.quest2ProgressBar = Picture("Shots Quest Bar", t);
         menu.quest3ProgressBar = Picture("Kills Quest Bar", t);
         menu.quest4ProgressBar = Picture("Super Shot Quest Bar", t);
-        // The reward panels wait below the screen and come up into it.
-        menu.questRewardPanel1 = UI("Reward 1", t, 640, -200);
-        menu.questRewardPanel2 = UI("Reward 2", t, 640, -200);
-        menu.questRewardPanel3 = UI("Reward 3", t, 640, -200);
-        menu.questRewardPanel4 = UI("Reward 4", t, 640, -200);
-        menu.panelPosition1 = (RectTransform)UI("Reward 1 Target", t).transform;
-        menu.panelPosition2 = (RectTransform)UI("Reward 2 Target", t).transform;
-        menu.panelPosition3 = (RectTransform)UI("Reward 3 Target", t).transform;
-        menu.panelPosition4 = (RectTransform)UI("Reward 4 Target", t).transform;
-        menu.ImageReward11 = Picture("Reward 1 Image 1", menu.questRewardPanel1.transform);
-        menu.TextReward1 = Label("Reward 1 Text", menu.questRewardPanel1.transform);
-        menu.ImageReward12 = Picture("Reward 1 Image 2", menu.questRewardPanel1.transform);
-        menu.ImageReward21 = Picture("Reward 2 Image 1", menu.questRewardPanel2.transform);
-        menu.TextReward2 = Label("Reward 2 Text", menu.questRewardPanel2.transform);
-        menu.ImageReward22 = Picture("Reward 2 Image 2", menu.questRewardPanel2.transform);
-        menu.ImageReward31 = Picture("Reward 3 Image 1", menu.questRewardPanel3.transform);
-        menu.TextReward3 = Label("Reward 3 Text", menu.questRewardPanel3.transform);
-        menu.ImageReward32 = Picture("Reward 3 Image 2", menu.questRewardPanel3.transform);
-        menu.ImageReward41 = Picture("Reward 4 Image 1", menu.questRewardPanel4.transform);
-        menu.TextReward4 = Label("Reward 4 Text", menu.questRewardPanel4.transform);
-        menu.ImageReward42 = Picture("Reward 4 Image 2", menu.questRewardPanel4.transform);
+        menu.questRewardPanel1 = RewardPanel("Reward 1", t, out menu.panelPosition1, out menu.ImageReward11, out menu.TextReward1, out menu.ImageReward12);
+        menu.questRewardPanel2 = RewardPanel("Reward 2", t, out menu.panelPosition2, out menu.ImageReward21, out menu.TextReward2, out menu.ImageReward22);
+        menu.questRewardPanel3 = RewardPanel("Reward 3", t, out menu.panelPosition3, out menu.ImageReward31, out menu.TextReward3, out menu.ImageReward32);
+        menu.questRewardPanel4 = RewardPanel("Reward 4", t, out menu.panelPosition4, out menu.ImageReward41, out menu.TextReward4, out menu.ImageReward42);
         menu.quitButton = Press("Close Results", t, menu.Close).gameObject;
         results.SetActive(false);
     }
@@ -386,21 +381,9 @@ public class Scene
         daily.questPanel1 = UI("Daily Quest 1", t);
         daily.questPanel2 = UI("Daily Quest 2", t);
         daily.questPanel3 = UI("Daily Quest 3", t);
-        daily.questRewardPanel1 = UI("Daily Reward 1", t, 640, -200);
-        daily.questRewardPanel2 = UI("Daily Reward 2", t, 640, -200);
-        daily.questRewardPanel3 = UI("Daily Reward 3", t, 640, -200);
-        daily.panelPosition1 = (RectTransform)UI("Daily Reward 1 Target", t).transform;
-        daily.panelPosition2 = (RectTransform)UI("Daily Reward 2 Target", t).transform;
-        daily.panelPosition3 = (RectTransform)UI("Daily Reward 3 Target", t).transform;
-        daily.ImageReward11 = Picture("Daily Reward 1 Image 1", daily.questRewardPanel1.transform);
-        daily.TextReward1 = Label("Daily Reward 1 Text", daily.questRewardPanel1.transform);
-        daily.ImageReward12 = Picture("Daily Reward 1 Image 2", daily.questRewardPanel1.transform);
-        daily.ImageReward21 = Picture("Daily Reward 2 Image 1", daily.questRewardPanel2.transform);
-        daily.TextReward2 = Label("Daily Reward 2 Text", daily.questRewardPanel2.transform);
-        daily.ImageReward22 = Picture("Daily Reward 2 Image 2", daily.questRewardPanel2.transform);
-        daily.ImageReward31 = Picture("Daily Reward 3 Image 1", daily.questRewardPanel3.transform);
-        daily.TextReward3 = Label("Daily Reward 3 Text", daily.questRewardPanel3.transform);
-        daily.ImageReward32 = Picture("Daily Reward 3 Image 2", daily.questRewardPanel3.transform);
+        daily.questRewardPanel1 = RewardPanel("Daily Reward 1", t, out daily.panelPosition1, out daily.ImageReward11, out daily.TextReward1, out daily.ImageReward12);
+        daily.questRewardPanel2 = RewardPanel("Daily Reward 2", t, out daily.panelPosition2, out daily.ImageReward21, out daily.TextReward2, out daily.ImageReward22);
+        daily.questRewardPanel3 = RewardPanel("Daily Reward 3", t, out daily.panelPosition3, out daily.ImageReward31, out daily.TextReward3, out daily.ImageReward32);
         settings.SetActive(false);
     }
 }
