@@ -57,6 +57,10 @@ public class FlightTests
         Assert.True(Body(game).velocity.y < 0);
         Assert.InRange(Vector3.Dot(Body(game).velocity.normalized, toPointer.normalized), 0.99f, 1f);
 
+        // With the pointer on the left the magnet lets go and gravity changes the speed, until the
+        // release gives back the speed of the press.
+        game.Run("move 100 300", "wait 10");
+        Assert.NotEqual(speed, game.gms.projectile.Speed, 2);
         game.Run("release");
         Assert.Equal(speed, game.gms.projectile.Speed, 2);
     }
@@ -118,8 +122,6 @@ public class FlightTests
         game.Run("wait 5");
 
         Assert.InRange(game.gms.maxSpeed, 9.5f * speed, 10.5f * speed);
-        game.Run("wait 600");
-        Assert.Equal(180, game.gms.speedLimit);
     }
 
     [Fact]

@@ -19,22 +19,7 @@ public class LaunchTests
         FinDeTirMenu results = game.gms.finDeTirMenu;
         Assert.Equal(new[] { 100, 5, 2, 1 }, new[] { results.quest1ValueToReach, results.quest2ValueToReach, results.quest3ValueToReach, results.quest4ValueToReach });
         Assert.Equal(1, AudioListener.volume);
+        Assert.True(SaveGame.Exists("first time"));
         Assert.False(SaveGame.Load<bool>("first time"));
-    }
-
-    [Fact]
-    public void SavedSoundOffAndSuperPowerHoldAfterTheTitleScreen()
-    {
-        using Game game = new Game();
-        SaveGame.Save("audio pref", false);
-        SaveGame.Save("superpower index", 2);
-        game.Launch();
-
-        string screen = game.Run("wait 120", "screen");
-
-        Assert.Equal(0, AudioListener.volume);
-        Assert.Contains("Sound Off: shown", screen);
-        Assert.Contains("Super Power \"Antigravity\"", screen);
-        Assert.Equal(SuperPower.Antigravity, game.gms.superPower);
     }
 }

@@ -19,8 +19,8 @@ public class MenuTests
         Assert.Matches("shown in the world: .*purple particles", changed);
         Assert.Contains("Super Power: Explosion", game.Run("click Super Power +", "screen"));
 
-        Assert.Contains("open: HUD, Ad Menu", game.Run("click Close Settings", "screen"));
-        Assert.Equal(0, SaveGame.Load<int>("superpower index"));
+        Assert.Contains("open: HUD, Ad Menu", game.Run("click Super Power +", "click Close Settings", "screen"));
+        Assert.Equal(1, SaveGame.Load<int>("superpower index"));
         Assert.Contains("Upgrade is not shown", game.Run("press 500 400", "wait 30", "release", "wait 2", "click Upgrade"));
         Assert.Contains("open: HUD, Settings", game.Run("wait 600", "click Upgrade", "screen"));
     }
@@ -59,6 +59,7 @@ public class MenuTests
         Assert.Contains("Boosted Shots Left: 3", watched);
         Assert.Contains("open: HUD, Settings\n", watched);
         Assert.Contains("Ad Watched: shown", watched);
+        Assert.Equal(2, game.gms.energy);
         game.Run("click Close Settings", "press 500 400", "wait 20", "release", "wait 600");
         Assert.Equal(2, game.gms.boostedShootsThanksToAdWatechd);
         Assert.InRange(game.gms.maxDistanceReached, 15, 60);

@@ -23,6 +23,7 @@ public class ProgressTests
             GameManagerScript gms = second.gms;
             Assert.Contains("Distance: Max : " + distance, screen);
             Assert.Contains("Super Power \"Magnet\"", screen);
+            Assert.Contains("Sound Off: shown", screen);
             Assert.Equal(0, AudioListener.volume);
             Assert.Equal(3, gms.boostedShootsThanksToAdWatechd);
             Assert.Equal(1, gms.maxKill);

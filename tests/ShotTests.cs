@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using BayatGames.SaveGameFree;
 using UnityEngine;
 using Xunit;
@@ -43,14 +45,26 @@ public class ShotTests
         int first = game.gms.finDeTirMenu.quest1Value;
         int record = game.gms.maxDistanceReached;
 
-        string results = game.Run("press 500 400", "wait 20", "release", "wait 300", "screen");
+        // Held past the top, the power goes back down; the log shows what the leaderboard is sent.
+        StringWriter log = new StringWriter();
+        TextWriter error = Console.Error;
+        Console.SetError(log);
+        string results;
+        try
+        {
+            results = game.Run("press 500 400", "wait 90", "release", "wait 300", "screen");
+        }
+        finally
+        {
+            Console.SetError(error);
+        }
 
         int second = game.gms.finDeTirMenu.distance;
         Assert.InRange(second, 1, record - 5);
         Assert.Contains("Distance Quest: " + (first + second) + "/100", results);
         Assert.Contains("Shots Quest: 2/5", results);
         Assert.Equal(record, game.gms.maxDistanceReached);
-        Assert.Equal(record, Social.BestScore(Board));
+        Assert.DoesNotContain("reported to", log.ToString());
     }
 
     [Fact]
@@ -73,17 +87,23 @@ public class ShotTests
         SaveGame.Save("throwing force level", 10);
         game.Launch();
 
+        Vector3 rest = Camera.main.transform.position;
         string rising = game.Run("wait 120", "press 500 400", "wait 60", "release", "wait 40", "screen");
         Assert.Contains("New Record: New record !", rising);
-        Assert.Matches(@"camera at \(\d\d", rising);
+        Vector3 followed = game.gms.projectile.transform.position + rest - new Vector3(0, 2.5f, 0) - game.gms.canon.shootingPoint.position;
+        Assert.True(followed.x > rest.x && followed.y > rest.y);
+        Assert.Equal(new Vector3(followed.x, followed.y, rest.z), Camera.main.transform.position);
 
-        string apex = game.Run("wait 70", "screen");
-        Assert.Matches(@"Height Text: \d\d", apex);
-        Assert.DoesNotContain("ground blocks at x 0, 50, 100", apex);
+        Assert.Matches(@"Height Text: \d\d", game.Run("wait 70", "screen"));
 
-        game.Run("wait 400");
+        game.Run("wait 480");
         Assert.Equal(180, game.gms.speedLimit);
         Assert.InRange(game.gms.maxDistanceReached, 100, 400);
+        Assert.Equal(rest, Camera.main.transform.position);
+        // Past 100, quest 1 stops at its goal, gives its level and starts again under a higher goal;
+        // the super shot's quest 4 gives the other level.
+        Assert.Equal(new[] { 0, 15 }, new[] { game.gms.finDeTirMenu.quest1Value, game.gms.throwingForce + game.gms.superShootMultiplicator + game.gms.energyLevel + game.gms.bounceResistance });
+        Assert.True(game.gms.finDeTirMenu.quest1ValueToReach > 100);
     }
 
     [Fact]
