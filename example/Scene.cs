@@ -9,8 +9,6 @@ using UnityEngine.UI;
 public class Scene
 {
     public GameManagerScript game;
-    public ShootingCursorBehavior shootingArea;
-    public SuperPowerScript superPowerArea;
     public DottedLine dottedLine;
     public ObjectPooler pooler;
     /// <summary>The panels whose being open the screen reports.</summary>
@@ -65,9 +63,9 @@ public class Scene
         return button;
     }
 
-    static ParticleSystem Particles(string name, Transform parent = null, bool active = true)
+    static ParticleSystem Particles(string name, bool active = true)
     {
-        GameObject o = Make(name, parent, Vector3.zero, typeof(ParticleSystem));
+        GameObject o = Make(name, null, Vector3.zero, typeof(ParticleSystem));
         o.SetActive(active);
         return o.GetComponent<ParticleSystem>();
     }
@@ -111,8 +109,8 @@ public class Scene
             gms.particleOnProjectileDisplayer.Add(Make(colours[i] + " particles", cannon.transform, new Vector3(0, -3.5f, 0), typeof(ParticleSystem)));
 
         gms.shootingExplosion = Particles("Shooting Explosion");
-        gms.antiGravityParticle = Particles("Antigravity Particle", null, false);
-        gms.magnetParticle = Particles("Magnet Particle", null, false);
+        gms.antiGravityParticle = Particles("Antigravity Particle", false);
+        gms.magnetParticle = Particles("Magnet Particle", false);
         gms.confettiParticle = Particles("Confetti");
 
         // The projectiles: 5 types by 4 colours, only the first one shown.
@@ -136,7 +134,7 @@ public class Scene
         pooler.pools = new List<ObjectPooler.Pool>();
         foreach (string tag in new[] { "SolImpact", "MonsterImpact", "SuperPowerExplosionParticle" })
         {
-            ParticleSystem prefab = Particles(tag, null, false);
+            ParticleSystem prefab = Particles(tag, false);
             pooler.pools.Add(new ObjectPooler.Pool { tag = tag, prefab = prefab.gameObject, size = 5 });
             if (tag == "SolImpact")
                 gms.solImpact = prefab;
@@ -283,7 +281,7 @@ public class Scene
         gms.imageSoundsOff = Picture("Sound Off", sound);
         Press("Quit", hud, gms.StopApplication);
 
-        shootingArea = UI("Shooting Area", hud).AddComponent<ShootingCursorBehavior>();
+        ShootingCursorBehavior shootingArea = UI("Shooting Area", hud).AddComponent<ShootingCursorBehavior>();
         shootingArea.GMS = gms;
         shootingArea.speed = 0.25f;
         shootingArea.powerBar = (RectTransform)Panel("Power Bar", shootingArea.transform, false).transform;
@@ -291,7 +289,7 @@ public class Scene
         shootingArea.progressBar2 = Picture("Power Level Bar", shootingArea.powerBar);
         gms.shootingCursor = shootingArea;
 
-        superPowerArea = gms.superPowerScript = UI("Super Power Area", hud).AddComponent<SuperPowerScript>();
+        SuperPowerScript superPowerArea = gms.superPowerScript = UI("Super Power Area", hud).AddComponent<SuperPowerScript>();
         superPowerArea.GMS = gms;
     }
 

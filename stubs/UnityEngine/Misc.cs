@@ -49,9 +49,7 @@ namespace UnityEngine
 
     public class AudioSource : Behaviour
     {
-        public bool isPlaying { get; private set; }
-
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 
     public class ParticleSystem : Component
@@ -117,8 +115,6 @@ namespace UnityEngine
         /// <summary>A folder that stays from one run to the next; a host or a test may point it
         /// elsewhere.</summary>
         public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData, Environment.SpecialFolderOption.Create), "CannonGame");
-
-        public static string dataPath => AppContext.BaseDirectory;
 
         public static void Quit() => quitting?.Invoke();
     }

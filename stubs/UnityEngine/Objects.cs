@@ -11,11 +11,11 @@ namespace UnityEngine
     {
         public string name;
 
-        /// <summary>Copies the object with its components and children; the copy wakes at once
-        /// when the scene is running and the copy is active.</summary>
+        /// <summary>Copies the object with its components; the copy wakes at once when the scene
+        /// is running and the copy is active.</summary>
         public static GameObject Instantiate(GameObject original)
         {
-            GameObject copy = original.Copy(null);
+            GameObject copy = original.Copy();
             Engine.Wake(copy);
             return copy;
         }
@@ -82,16 +82,13 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag) => Engine.objects.FirstOrDefault(o => o.tag == tag && o.activeInHierarchy);
 
-        internal GameObject Copy(Transform parent)
+        internal GameObject Copy()
         {
             GameObject copy = new GameObject(name) { tag = tag, active = active };
-            copy.transform.parent = parent;
             copy.transform.localPosition = transform.localPosition;
             copy.transform.localRotation = transform.localRotation;
             foreach (Component component in components.Where(c => !(c is Transform)))
                 copy.components.Add(component.CopyFor(copy));
-            foreach (Transform child in transform.children)
-                child.gameObject.Copy(copy.transform);
             return copy;
         }
 
@@ -131,13 +128,6 @@ namespace UnityEngine
         public void StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
         public static void print(object message) => Debug.Log(message);
-
-        internal override Component CopyFor(GameObject owner)
-        {
-            MonoBehaviour copy = (MonoBehaviour)base.CopyFor(owner);
-            copy.awoken = copy.started = false;
-            return copy;
-        }
     }
 
     /// <summary>A child follows its parent's position and rotation.</summary>

@@ -25,17 +25,9 @@ namespace UnityEngine
     public class Rigidbody : Component
     {
         public Vector3 velocity;
-        public float mass = 1f;
         HashSet<Collider> contacts = new HashSet<Collider>();
 
-        public void AddForce(Vector3 force, ForceMode mode) => velocity += force / mass;
-
-        internal override Component CopyFor(GameObject owner)
-        {
-            Rigidbody copy = (Rigidbody)base.CopyFor(owner);
-            copy.contacts = new HashSet<Collider>();
-            return copy;
-        }
+        public void AddForce(Vector3 force, ForceMode mode) => velocity += force;
 
         /// <summary>Moves in steps of at most half the radius, so that nothing is passed through.</summary>
         internal void Step(float dt, BoxCollider[] boxes)

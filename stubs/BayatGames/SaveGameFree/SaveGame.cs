@@ -11,10 +11,8 @@ namespace BayatGames.SaveGameFree
     public static class SaveGame
     {
         public static ISaveGameSerializer Serializer = new SaveGameJsonSerializer();
-        public static SaveGamePath SavePath = SaveGamePath.PersistentDataPath;
 
-        static string PathOf(string identifier) =>
-            Path.Combine(SavePath == SaveGamePath.PersistentDataPath ? Application.persistentDataPath : Application.dataPath, identifier);
+        static string PathOf(string identifier) => Path.Combine(Application.persistentDataPath, identifier);
 
         public static void Save<T>(string identifier, T obj)
         {
