@@ -99,7 +99,7 @@ public class Host
 
     static string F(float f) => f.ToString("0.##", CultureInfo.InvariantCulture);
 
-    static string At(Vector3 p) => "(" + F(p.x) + ", " + F(p.y) + ")";
+    public static string At(Vector3 p) => "(" + F(p.x) + ", " + F(p.y) + ")";
 
     public string Screen()
     {

@@ -25,7 +25,7 @@ public class FlightTests
         string held = game.Run("press 900 600", "wait 30", "screen");
         Assert.Contains("gravity (0, 19.62)", held);
         Assert.Equal(1.5f, game.gms.energy, 3);
-        Assert.Contains("Antigravity Particle " + At(game.gms.projectile.transform.position), held);
+        Assert.Contains("Antigravity Particle " + Host.At(game.gms.projectile.transform.position), held);
         Assert.True(Body(game).velocity.y > climbing);
 
         string released = game.Run("release", "wait 1", "screen");
@@ -38,8 +38,6 @@ public class FlightTests
         Assert.DoesNotContain("Antigravity Particle", spent);
     }
 
-    static string At(Vector3 p) => "(" + p.x.ToString("0.##") + ", " + p.y.ToString("0.##") + ")";
-
     [Fact]
     public void MagnetTurnsTheHeadingTowardAPointerOnTheRightAtTheSpeedItHadWhenPressed()
     {
@@ -50,7 +48,7 @@ public class FlightTests
         Assert.Equal(2, game.gms.energy);
 
         string pulled = game.Run("move 1200 0", "wait 20", "screen");
-        Assert.Contains("Magnet Particle " + At(Camera.main.ScreenToWorldPoint(Input.mousePosition)), pulled);
+        Assert.Contains("Magnet Particle " + Host.At(Camera.main.ScreenToWorldPoint(Input.mousePosition)), pulled);
         Assert.True(game.gms.energy < 2);
         Assert.Equal(speed, game.gms.projectile.Speed, 2);
         Vector3 toPointer = Input.mousePosition - Camera.main.WorldToScreenPoint(game.gms.projectile.transform.position);

@@ -23,6 +23,9 @@ public sealed class Game : IDisposable
 
     public GameManagerScript gms => scene.game;
 
+    /// <summary>The four upgrade levels together.</summary>
+    public int Levels => gms.throwingForce + gms.superShootMultiplicator + gms.energyLevel + gms.bounceResistance;
+
     /// <summary>Loads the scene, Random seeded for a run that repeats; the save may be set up
     /// before.</summary>
     public Game Launch(int seed = 1)

@@ -34,20 +34,18 @@ public class MenuTests
         game.Run("press 500 400", "wait 30", "release", "wait 600", "press 500 400", "wait 30", "release", "wait 600");
         string met = game.Run("click Upgrade", "screen");
         Assert.Contains("Throws: 3/3\n  Kills: 1/1\n  Super Shots: 1/1", met);
-        int levels = Levels(game.gms);
+        int levels = game.Levels;
 
         string giving = game.Run("click Claim", "wait 10", "click Close Settings", "screen");
         Assert.Contains("open: HUD, Settings", giving);
 
         string given = game.Run("wait 300", "screen");
-        Assert.Equal(levels + 3, Levels(game.gms));
+        Assert.Equal(levels + 3, game.Levels);
         Assert.Matches(@"Throws: 0/[45]\n  Kills: 0/[234]\n  Super Shots: 0/2", given);
         Assert.Contains("[Claim] not interactable", given);
         Assert.Equal(1, SaveGame.Load<int>("player level"));
         Assert.Contains("open: HUD, Ad Menu", game.Run("click Close Settings", "screen"));
     }
-
-    static int Levels(GameManagerScript gms) => gms.throwingForce + gms.superShootMultiplicator + gms.energyLevel + gms.bounceResistance;
 
     [Fact]
     public void AWatchedAdTicksTheAdQuestAndGivesBoostedShotsThatRelaunchAStoppingShotOnce()

@@ -30,7 +30,7 @@ public class ShotTests
         Assert.Contains("Distance Quest: " + game.gms.finDeTirMenu.distance + "/100", results);
         Assert.Contains("Shots Quest: 1/5", results);
         Assert.Contains("Super Shot Quest: 0/2", results);
-        Assert.Equal(5, game.gms.throwingForce + game.gms.superShootMultiplicator + game.gms.energyLevel + game.gms.bounceResistance);
+        Assert.Equal(5, game.Levels);
         Assert.Equal(new[] { 1, 1 }, new[] { game.gms.DQMGUI.quest1Value, game.gms.DQMGUI.quest3Value });
         Assert.Equal(distance, SaveGame.Load<int>("distance max"));
         Assert.Equal(30, game.gms.speedLimit);
@@ -102,7 +102,7 @@ public class ShotTests
         Assert.Equal(rest, Camera.main.transform.position);
         // Past 100, quest 1 stops at its goal, gives its level and starts again under a higher goal;
         // the super shot's quest 4 gives the other level.
-        Assert.Equal(new[] { 0, 15 }, new[] { game.gms.finDeTirMenu.quest1Value, game.gms.throwingForce + game.gms.superShootMultiplicator + game.gms.energyLevel + game.gms.bounceResistance });
+        Assert.Equal(new[] { 0, 15 }, new[] { game.gms.finDeTirMenu.quest1Value, game.Levels });
         Assert.True(game.gms.finDeTirMenu.quest1ValueToReach > 100);
     }
 
