@@ -41,7 +41,7 @@ public class ShotTests
     public void ASecondWeakerShotAddsToQuestOneAndLeavesTheRecord()
     {
         using Game game = new Game().Launch();
-        game.Run("wait 120", "press 500 400", "wait 50", "release", "wait 700");
+        game.Run("wait 120", "press 500 400", "wait 60", "release", "wait 700");
         int first = game.gms.finDeTirMenu.quest1Value;
         int record = game.gms.maxDistanceReached;
 
