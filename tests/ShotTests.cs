@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
 using BayatGames.SaveGameFree;
 using UnityEngine;
 using Xunit;
@@ -96,12 +98,14 @@ public class ShotTests
 
         Assert.Matches(@"Height Text: \d\d", game.Run("wait 70", "screen"));
 
-        game.Run("wait 480");
+        // The screen of every frame while the shot stops and the results count.
+        string frames = game.Run(Enumerable.Repeat(new[] { "wait 1", "screen" }, 480).SelectMany(c => c).ToArray());
         Assert.Equal(180, game.gms.speedLimit);
         Assert.InRange(game.gms.maxDistanceReached, 100, 400);
         Assert.Equal(rest, Camera.main.transform.position);
         // Past 100, quest 1 stops at its goal, gives its level and starts again under a higher goal;
         // the super shot's quest 4 gives the other level.
+        Assert.Equal(100, Regex.Matches(frames, @"Distance Quest: (\d+)/100\n").Max(m => int.Parse(m.Groups[1].Value)));
         Assert.Equal(new[] { 0, 15 }, new[] { game.gms.finDeTirMenu.quest1Value, game.Levels });
         Assert.True(game.gms.finDeTirMenu.quest1ValueToReach > 100);
     }
