@@ -135,7 +135,7 @@ public class Host
         return s.ToString();
     }
 
-    static IEnumerable<Transform> Children(Transform parent) => Enumerable.Range(0, parent.childCount).Select(parent.GetChild);
+    public static IEnumerable<Transform> Children(Transform parent) => Enumerable.Range(0, parent.childCount).Select(parent.GetChild);
 
     IEnumerable<GameObject> EffectsShown()
     {

@@ -101,7 +101,7 @@ public class FlightTests
         Assert.Equal(3, game.scene.airBlocks.Select(b => b.transform.position.y).Distinct().Count());
         foreach (BlockPlateauTerrainBehavior block in game.scene.groundBlocks.Concat(game.scene.airBlocks))
         {
-            Assert.Single(Enumerable.Range(0, block.transform.childCount).Select(block.transform.GetChild), c => c.tag == "Terain_GroundBlock" && c.gameObject.activeSelf);
+            Assert.Single(Host.Children(block.transform), c => c.tag == "Terain_GroundBlock" && c.gameObject.activeSelf);
             Assert.True(block.spawnableList.Count(o => o.activeSelf) <= 1);
         }
 
