@@ -56,12 +56,15 @@ namespace UnityEngine
                     Send(behaviour, "Update");
             foreach (Routine routine in routines.ToList())
             {
-                if (routine.stopped || routine.frame >= Time.frameCount || Time.frameCount * (double)Time.deltaTime + 1e-6 < routine.wakeAt)
+                if (routine.stopped || routine.frame >= Time.frameCount || Now + 1e-6 < routine.wakeAt)
                     continue;
                 if (!Advance(routine))
                     routines.Remove(routine);
             }
         }
+
+        /// <summary>The time, in double so that the wait of a coroutine ends on its frame.</summary>
+        static double Now => Time.frameCount * (double)Time.deltaTime;
 
         /// <summary>Every behaviour in the scene, in the order they were made.</summary>
         public static IEnumerable<T> All<T>() => objects.SelectMany(o => o.components.OfType<T>());
@@ -103,7 +106,7 @@ namespace UnityEngine
             if (!routine.body.MoveNext())
                 return false;
             routine.frame = Time.frameCount;
-            routine.wakeAt = routine.body.Current is WaitForSeconds wait ? Time.frameCount * (double)Time.deltaTime + wait.seconds : 0;
+            routine.wakeAt = routine.body.Current is WaitForSeconds wait ? Now + wait.seconds : 0;
             return true;
         }
 
