@@ -110,7 +110,7 @@ namespace UnityEngine
         public T GetComponent<T>() => gameObject.GetComponent<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
 
-        internal virtual Component CopyFor(GameObject owner)
+        internal Component CopyFor(GameObject owner)
         {
             Component copy = (Component)MemberwiseClone();
             copy.gameObject = owner;
