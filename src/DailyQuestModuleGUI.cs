@@ -155,8 +155,9 @@ public class DailyQuestModuleGUI : MonoBehaviour
 
     public void ClickOnClaimButton()
     {
-        //Launches reward animation
-        StartCoroutine(UpgradeModule());
+        //Launches reward animation, unless one is already being given
+        if (!rewardIsBeingGiven)
+            StartCoroutine(UpgradeModule());
     }
 
     public void ClickOnAdButton()

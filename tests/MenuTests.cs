@@ -36,7 +36,8 @@ public class MenuTests
         Assert.Contains("Throws: 3/3\n  Kills: 1/1\n  Super Shots: 1/1", met);
         int levels = game.Levels;
 
-        string giving = game.Run("click Claim", "wait 10", "click Close Settings", "screen");
+        // A second click while the first reward is given gives nothing more.
+        string giving = game.Run("click Claim", "wait 1", "click Claim", "wait 10", "click Close Settings", "screen");
         Assert.Contains("open: HUD, Settings", giving);
 
         string given = game.Run("wait 300", "screen");
