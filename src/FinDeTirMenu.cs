@@ -119,8 +119,8 @@ public class FinDeTirMenu : MonoBehaviour {
     monsterKilled = 0;
     superShot = false;
     gameObject.SetActive(false);
-    // Panels are put back at their starting spots in case a reward animation was cut short.
-    // Deactivating the object also stops its running coroutines.
+    // Panels are put back at their starting spots. Deactivating the object stops the count, but
+    // not the rewards, which run on the game manager and save when done.
     rt1.localPosition = initialPos1;
     rt2.localPosition = initialPos2;
     rt3.localPosition = initialPos3;
@@ -167,9 +167,9 @@ public class FinDeTirMenu : MonoBehaviour {
     UpdateUI();
 
     // The reward runs as its own coroutine, so the quest sequence keeps going while the panel
-    // animates.
+    // animates. It runs on the game manager, so closing this screen does not cut it short.
     if (quest1Value >= quest1ValueToReach) {
-      StartCoroutine(Recompense(1));
+      GMS.StartCoroutine(Recompense(1));
     }
 
     yield return new WaitForSeconds (0.5f);
@@ -179,7 +179,7 @@ public class FinDeTirMenu : MonoBehaviour {
     yield return null;
 
     if (quest2Value >= quest2ValueToReach) {
-      StartCoroutine(Recompense(2));
+      GMS.StartCoroutine(Recompense(2));
     }
 
     // Quete 3
@@ -195,7 +195,7 @@ public class FinDeTirMenu : MonoBehaviour {
       quest3Value = Mathf.FloorToInt (targetValue3);
       UpdateUI();
       if (quest3Value >= quest3ValueToReach) {
-        StartCoroutine(Recompense(3));
+        GMS.StartCoroutine(Recompense(3));
       }
     }
     // Quest 4 moves only when a super shot was flagged this round.
@@ -206,7 +206,7 @@ public class FinDeTirMenu : MonoBehaviour {
       yield return null;      
 
       if (quest4Value >= quest4ValueToReach) {
-        StartCoroutine(Recompense(4));
+        GMS.StartCoroutine(Recompense(4));
       }
     }
 

@@ -37,6 +37,10 @@ public class ShotTests
         Assert.Equal(distance, SaveGame.Load<int>("distance max"));
         Assert.Equal(30, game.gms.speedLimit);
         Assert.Contains("at (-1.5, -3.8) speed 0", results);
+
+        // Closed while the super shot's reward still moves, the screen lets it finish and save.
+        Assert.Equal("", game.Run("click Close Results", "wait 200"));
+        Assert.Equal(2, SaveGame.Load<int>("quest4ValueToReach"));
     }
 
     [Fact]
