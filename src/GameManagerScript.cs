@@ -350,6 +350,8 @@ public class GameManagerScript : MonoBehaviour {
         BayatGames.SaveGameFree.SaveGame.Save("quest2ValueToReach", finDeTirMenu.quest2ValueToReach);
         BayatGames.SaveGameFree.SaveGame.Save("quest3ValueToReach", finDeTirMenu.quest3ValueToReach);
         BayatGames.SaveGameFree.SaveGame.Save("quest4ValueToReach", finDeTirMenu.quest4ValueToReach);
+        BayatGames.SaveGameFree.SaveGame.Save("gold", gold);
+        BayatGames.SaveGameFree.SaveGame.Save("gem", gem);
 
 
 
@@ -427,6 +429,8 @@ public class GameManagerScript : MonoBehaviour {
         boostedShootsThanksToAdWatechd = BayatGames.SaveGameFree.SaveGame.Load<int>("remaining boosted shoot");
 
         numberOfTimePlayerClaimedRewardForQuests = BayatGames.SaveGameFree.SaveGame.Load<int>("player level");
+        gold = BayatGames.SaveGameFree.SaveGame.Load<int>("gold");
+        gem = BayatGames.SaveGameFree.SaveGame.Load<int>("gem");
 
         // Quest targets default to 100, 5, 2 and 1 on first run, since a target of 0 would count
         // as already complete.

@@ -22,6 +22,7 @@ public class ProgressTests
 
             GameManagerScript gms = second.gms;
             Assert.Contains("Distance: Max : " + distance, screen);
+            Assert.Contains("Gold: " + first.gms.gold, screen);
             Assert.Contains("Super Power \"Magnet\"", screen);
             Assert.Contains("Sound Off: shown", screen);
             Assert.Equal(0, AudioListener.volume);
