@@ -23,6 +23,7 @@ public class MonsterBehavior : MonoBehaviour
     public string dieClip="Die";
     public string takeDamageClip="TakeDamage";
     Animator anim;
+    bool isDying;
 
 
     private void Awake()
@@ -34,6 +35,12 @@ public class MonsterBehavior : MonoBehaviour
     private void Start()
     {
         StartCoroutine(Roam());
+    }
+
+    // Shown again by its terrain block, the monster is alive again.
+    private void OnEnable()
+    {
+        isDying = false;
     }
 
     IEnumerator Roam()
@@ -85,9 +92,13 @@ public class MonsterBehavior : MonoBehaviour
 
     public IEnumerator Attacked(float s)
     {
+        // A dying monster takes no more hits, so its kill counts once.
+        if (isDying)
+            yield break;
         // Damage equal to hp kills; hp itself is never reduced, so smaller hits never add up.
         if (s >= hp)
         {
+            isDying = true;
             // Requires an object tagged "GameController" carrying GameManagerScript.
             GameManagerScript gms = GameObject.FindGameObjectWithTag("GameController").GetComponent<GameManagerScript>();
             gms.monsterKilledThisRound++;

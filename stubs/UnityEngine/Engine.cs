@@ -94,6 +94,16 @@ namespace UnityEngine
                     }
         }
 
+        /// <summary>Calls OnEnable on the behaviours that an activation shows.</summary>
+        internal static void Enable(GameObject root)
+        {
+            if (!loaded)
+                return;
+            foreach (GameObject o in root.Hierarchy().Where(o => o.activeInHierarchy).ToList())
+                foreach (MonoBehaviour behaviour in o.components.OfType<MonoBehaviour>().ToList())
+                    Send(behaviour, "OnEnable");
+        }
+
         internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
         {
             Routine routine = new Routine { owner = owner, body = body };

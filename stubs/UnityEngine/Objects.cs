@@ -44,8 +44,8 @@ namespace UnityEngine
         public bool activeSelf => active;
         public bool activeInHierarchy => active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
-        /// <summary>Activating wakes the behaviours that never woke; deactivating stops the
-        /// coroutines that run on this object and its children.</summary>
+        /// <summary>Activating wakes the behaviours that never woke, then enables them;
+        /// deactivating stops the coroutines that run on this object and its children.</summary>
         public void SetActive(bool value)
         {
             bool wasActive = activeInHierarchy;
@@ -53,7 +53,10 @@ namespace UnityEngine
             if (wasActive && !activeInHierarchy)
                 Engine.StopCoroutines(this);
             if (!wasActive && activeInHierarchy)
+            {
                 Engine.Wake(this);
+                Engine.Enable(this);
+            }
         }
 
         public T AddComponent<T>() where T : Component
