@@ -152,6 +152,8 @@ public class SuperPowerScript : MonoBehaviour, IPointerDownHandler, IPointerUpHa
 
 	private void SuperPowerBoostForward()
 	{
+		if (GMS.energy < GMS.EnergyCostPerUse)
+			return;
 		GMS.energy -= GMS.EnergyCostPerUse;
 		// Impulse scales with current speed, so at rest it adds nothing.
 		GMS.projectile.GetComponent<Rigidbody>().AddForce(Vector3.right * GMS.projectile.GetComponent<Rigidbody> ().velocity.magnitude, ForceMode.Impulse);
@@ -159,6 +161,8 @@ public class SuperPowerScript : MonoBehaviour, IPointerDownHandler, IPointerUpHa
 
 	private void SuperPowerRocketJump()
 	{
+		if (GMS.energy < GMS.EnergyCostPerUse)
+			return;
 		GMS.energy -= GMS.EnergyCostPerUse;
 		GMS.projectile.GetComponent<Rigidbody>().AddForce(Vector3.up * GMS.projectile.GetComponent<Rigidbody> ().velocity.magnitude, ForceMode.Impulse);
 	}
