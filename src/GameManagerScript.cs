@@ -301,9 +301,9 @@ public class GameManagerScript : MonoBehaviour {
                 }
             }
             // Parses the rounded text set above, so it always matches the displayed number. The
-            // maximum is not zero here because it was just raised to at least the current
-            // distance.
-            distanceProgressionBar.fillAmount = (int.Parse(distanceText.text)) / (float)maxDistanceReached;
+            // maximum is still zero while the first throw's distance rounds to zero, so it counts
+            // as at least 1 here.
+            distanceProgressionBar.fillAmount = (int.Parse(distanceText.text)) / (float)Mathf.Max(maxDistanceReached, 1);
         }
         
         energyProgressionBar.fillAmount = energy / EnergyCostPerUse;
