@@ -225,7 +225,7 @@ public class FinDeTirMenu : MonoBehaviour {
   /// <summary>
   /// Grants one random upgrade for the given quest (1 to 4), raises that quest's target, animates
   /// the reward panel out and back while resetting progress to 0, then saves. Any other index only
-  /// changes the labels, refreshes the UI and saves.
+  /// refreshes the UI and saves.
   /// </summary>
   public IEnumerator Recompense(int index) {
     yield return null;
@@ -446,10 +446,6 @@ public class FinDeTirMenu : MonoBehaviour {
     }
 
     // On a toutes les recompenses, on peut lancer les animations
-    TextReward1.text = "Level up !";
-    TextReward2.text = "Level up !";
-    TextReward3.text = "Level up !";
-    TextReward4.text = "Level up !";
 
     // Animation 1
     if (index == 1) {
