@@ -609,7 +609,7 @@ public class GameManagerScript : MonoBehaviour {
 
             if (aNewDistanceHasBeenReached)
             {
-                PlayGameScript.AddScoreToLeaderboard("LEADERBOARD_ID_PLACEHOLDER", maxDistanceReached);
+                PlayGameScript.AddScoreToLeaderboard(GPGSIds.leaderboard_high_score, maxDistanceReached);
             }
 
             yield return new WaitForSeconds(1f);
