@@ -9,7 +9,7 @@ public class CanonBehavior : MonoBehaviour
     public Transform body;
     public Transform partToRotate;
     public Transform shootingPoint;
-    private Renderer[] materials;
+    private Renderer[] renderers;
     [Header("Angle limite")]
     public float angleMin = 0;
     public float angleMax;
@@ -21,7 +21,7 @@ public class CanonBehavior : MonoBehaviour
 
         // Starting tilt only. LookAtMouse sets an absolute rotation and replaces it.
         partToRotate.RotateAround(partToRotate.position, Vector3.forward, 45);
-        materials = GetComponentsInChildren<Renderer>();
+        renderers = GetComponentsInChildren<Renderer>();
     }
 
     public bool LookAtMouse(){
@@ -51,12 +51,12 @@ public class CanonBehavior : MonoBehaviour
  
         // Renderers are fetched again on each call, so children added after Awake are recoloured
         // too.
-        materials = GetComponentsInChildren<Renderer>();
+        renderers = GetComponentsInChildren<Renderer>();
 
-        for (int i = 0; i < materials.Length; i++)
+        for (int i = 0; i < renderers.Length; i++)
              {
 
-                materials[i].material = mat;
+                renderers[i].material = mat;
             
              }
     }
