@@ -82,8 +82,8 @@ public class ProjectileBehavior : MonoBehaviour {
 				GMS.explosionShootAudio.Play ();
 				GMS.hasReviveThisRound = true;
 				GMS.energy = GMS.EnergyCostPerUse;
-				float dragFactor = 10f + GMS.ThrowingForce;
-				GetComponent<Rigidbody> ().AddForce(new Vector3 (0.5f,0.5f,0)*dragFactor,ForceMode.Impulse);
+				float reviveForce = 10f + GMS.ThrowingForce;
+				GetComponent<Rigidbody> ().AddForce(new Vector3 (0.5f,0.5f,0)*reviveForce,ForceMode.Impulse);
 			} else {
 				StartCoroutine (GMS.StopProjectile ());
 			}
