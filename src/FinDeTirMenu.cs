@@ -457,7 +457,7 @@ public class FinDeTirMenu : MonoBehaviour {
         rt1.localPosition = Vector3.Lerp(rt1.localPosition, panelPosition1.localPosition, i);
         // The value is lerped from its current value by a growing fraction, so the count drops
         // quickly and then slows. It is set to exactly 0 just after.
-        quest1Value = (int) Mathf.Lerp((float) quest1Value, 0 , i);
+        quest1Value = (int) Mathf.Lerp(quest1Value, 0 , i);
         UpdateUI();
         yield return null;
       }
@@ -478,7 +478,7 @@ public class FinDeTirMenu : MonoBehaviour {
       quest2ValueToReach += Random.Range(1, 2) * 2;
       for (float i = 0; i < 1; i += 0.01f ) {
         rt2.localPosition = Vector3.Lerp(rt2.localPosition, panelPosition2.localPosition, i);
-        quest2Value = (int) Mathf.Lerp((float) quest2Value, 0 , i);
+        quest2Value = (int) Mathf.Lerp(quest2Value, 0 , i);
         UpdateUI();
         yield return null;
       }
@@ -498,7 +498,7 @@ public class FinDeTirMenu : MonoBehaviour {
       quest3ValueToReach += Random.Range(1, 3) * 2;
       for (float i = 0; i < 1; i += 0.01f ) {
         rt3.localPosition = Vector3.Lerp(rt3.localPosition, panelPosition3.localPosition, i);
-        quest3Value = (int) Mathf.Lerp((float) quest3Value, 0 , i);
+        quest3Value = (int) Mathf.Lerp(quest3Value, 0 , i);
         UpdateUI();
         yield return null;
       }
@@ -520,7 +520,7 @@ public class FinDeTirMenu : MonoBehaviour {
       quest4ValueToReach += Random.Range(1, 2);
       for (float i = 0; i < 1; i += 0.01f ) {
         rt4.localPosition = Vector3.Lerp(rt4.localPosition, panelPosition4.localPosition, i);
-        quest4Value = (int) Mathf.Lerp((float) quest4Value, 0 , i);
+        quest4Value = (int) Mathf.Lerp(quest4Value, 0 , i);
         UpdateUI();
         yield return null;
       }
