@@ -47,7 +47,7 @@ public class MonsterBehavior : MonoBehaviour
     {
         // The facing angle is chosen on the side matching the step direction, so the model faces
         // roughly the way it walks.
-        float X = Random . Range(XDistanceMin,XDistanceMax);
+        float X = Random.Range(XDistanceMin,XDistanceMax);
         float angleMin=0;
         float angleMax=360;
         if (X > 0)
