@@ -25,11 +25,11 @@ public class DailyQuestModuleGUI : MonoBehaviour
     public Image quest4CheckBoxImage;
     
     [Header("Quests tracker")]
-    public int quest1Value; //Number of enemies shot
+    public int quest1Value; //Number of shoot performed
     public int quest1ValueToReach; 
-    public int quest2Value; //Number of shoot performed
+    public int quest2Value; //Number of enemies killed
     public int quest2ValueToReach;
-    public int quest3Value; //Number of tiles destroyed
+    public int quest3Value; //Number of super shots
     public int quest3ValueToReach;
     public bool quest4AdWatched; //Quest won by watching an Ad
 
